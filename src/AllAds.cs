@@ -209,7 +209,9 @@ public class AllAds : MonoBehaviour {
     }
     
     void ShowReward(string rewardType) {
-		
+		FreeCashPanel freeCashPanel = FindObjectOfType<FreeCashPanel>();
+		if (rewardType == "FreeCash" && freeCashPanel != null)
+			Constants.SetTotalCash(freeCashPanel.videoReward);
 	} 
 
     #endregion
@@ -217,13 +219,14 @@ public class AllAds : MonoBehaviour {
     #region Unity Rewarded video
     public void showUnityAdRewarded()
     {
-        // Results are compared by enum name and only the status text changes here.
+        // Results are compared by enum name; a finished video also pays its reward through ShowReward.
         Advertisement.Show("rewardedVideoZone", new ShowOptions
         {
             resultCallback = result =>
             {
                 if (result.ToString() == "Finished") {
                     IntegrationManager.Instance.StatusTextChange("U Finish");                     
+                    ShowReward(IntegrationManager.Instance.rewardHeyzapType);
                 } if (result.ToString() =="Skipped") {
                     IntegrationManager.Instance.StatusTextChange("U skip");
                 }

@@ -416,8 +416,9 @@ public class CharacterBehaviour : MonoBehaviour
                 StopAllCoroutines();
                 StartCoroutine(Alert_Handsup_Down_Up());
                 break;
-            // This case starts nothing, so Alert_Run_Hide_Run is never launched from here.
             case OnAlertActivity.Alert_Run_Hide_Run:
+                StopAllCoroutines();
+                StartCoroutine(Alert_Run_Hide_Run());
                 break;
             case OnAlertActivity.Alert_Run_Hitting_Dead:
                 StopAllCoroutines();

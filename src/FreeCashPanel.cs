@@ -98,6 +98,7 @@ public class FreeCashPanel : MonoBehaviour {
     // function called when you want to play video and want to be awarded for that
     public void VideoRewards()
     {
+		IntegrationManager.Instance.rewardHeyzapType = "FreeCash";	// ShowReward pays videoReward for this type
 		if (VideoType == videos.HeyzappRewardVideo) {
 			IntegrationManager.Instance.ShowRewardedVideoAds ("Heyzapp");	//  if Heyzap is enabled .. show heyzapp video
 		} else if (VideoType == videos.UnityRewardVideo) {
@@ -112,7 +113,9 @@ public class FreeCashPanel : MonoBehaviour {
         if(canCollectReward==true)
         {
             if (RewardType == rewards.Cash) {
+				Constants.SetTotalCash(TimerReward);
 			} else if (RewardType == rewards.Gold) {
+                Constants.SetTotalCash(TimerReward);
             }
             canCollectReward = false;
             // Restarts the stored countdown at the full interval, and rewardTime is read back from

@@ -62,6 +62,7 @@ public class GameStatePanel : MonoBehaviour {
 	}
 
 	public void openStore(){
+		FindObjectOfType<UIManager>().storeUI.SetActive(true);
 	}
 
 	public void showRewardPOP(){

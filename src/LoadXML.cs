@@ -3,10 +3,10 @@ using System.Collections;
 using System.Xml;
 
 public class LoadXML : MonoBehaviour {
+	public string url = "https://ads-config.example/AdsData.xml";
 	
 	// Use this for initialization
 	IEnumerator Start () {
-		string url = "https://ads-config.example/AdsData.xml";
 		WWW www = new WWW(url);
 				yield return www;
 				// A null error means the body arrived. On any failure the error is only logged,
