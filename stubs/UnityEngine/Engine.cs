@@ -53,9 +53,7 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			if (original is GameObject go) return (T)(Object)Engine.Clone(go, null);
-			if (original is Component c) return (T)(Object)Engine.Clone(c.gameObject, null).components.First(x => x.GetType() == c.GetType());
-			return (T)original.ShallowCopy();
+			return (T)(Object)Engine.Clone((GameObject)(Object)original, null);
 		}
 	}
 
@@ -76,7 +74,6 @@ namespace UnityEngine
 
 		internal void Attach(Component c) { c.gameObject = this; components.Add(c); }
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return self; } }
 		public bool activeInHierarchy { get { return self && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
@@ -160,8 +157,6 @@ namespace UnityEngine
 		{
 			Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Engine.scaledTime + time });
 		}
-
-		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == (object)this); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -254,7 +249,7 @@ namespace UnityEngine
 		/// <summary>Finds an object by name, active or not.</summary>
 		public static GameObject FindAny(string name) { return objects.FirstOrDefault(go => go.name == name); }
 
-		public static void LoadLevel(int index)
+		internal static void LoadLevel(int index)
 		{
 			loading = true;
 			foreach (GameObject go in objects.Where(o => o.transform.parent == null && !o.keep).ToList()) DestroyObject(go);
@@ -265,7 +260,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.Skip(first).ToList()) if (go.activeInHierarchy) Wake(go);
 		}
 
-		public static int SceneIndex(string name) { return scenes.FindIndex(s => s.Key == name); }
+		internal static int SceneIndex(string name) { return scenes.FindIndex(s => s.Key == name); }
 
 		/// <summary>Runs the frames of that many seconds of real time.</summary>
 		public static void Run(float seconds)

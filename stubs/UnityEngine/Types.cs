@@ -91,9 +91,9 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, A, N, Escape, Space }
+	public enum KeyCode { None, A, N }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { LowerLeft }
 
 	public struct Touch
 	{
