@@ -48,12 +48,15 @@ public static class Game
 	}
 
 	/// <summary>Plays the commands and returns what the run printed.</summary>
-	public static string Heard(params string[] commands)
+	public static string Heard(params string[] commands) { return Heard(() => Play(commands)); }
+
+	/// <summary>Runs the action and returns what the run printed.</summary>
+	public static string Heard(Action run)
 	{
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
-		try { Play(commands); }
+		try { run(); }
 		finally { Console.SetOut(console); }
 		return output.ToString();
 	}

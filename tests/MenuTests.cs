@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -120,16 +119,12 @@ public class MenuJobTests
 	[Fact]
 	public void AdsStartWithTheStoredIdsAndShowTheInterstitial()
 	{
-		TextWriter console = Console.Out;
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
-		try { Game.LaunchWithAds(); }
-		finally { Console.SetOut(console); }
-		Assert.Contains("AdMob: initialized with banner id banner-id", output.ToString());
-		Assert.Contains("AdMob: interstitial unit id interstitial-id", output.ToString());
-		Assert.Contains("AdMob: banner shown", output.ToString());
-		Assert.Contains("Heyzap: started with id heyzap-id", output.ToString());
-		Assert.Contains("Unity Ads: initialized with id unity-id (test mode)", output.ToString());
+		string output = Game.Heard(() => Game.LaunchWithAds());
+		Assert.Contains("AdMob: initialized with banner id banner-id", output);
+		Assert.Contains("AdMob: interstitial unit id interstitial-id", output);
+		Assert.Contains("AdMob: banner shown", output);
+		Assert.Contains("Heyzap: started with id heyzap-id", output);
+		Assert.Contains("Unity Ads: initialized with id unity-id (test mode)", output);
 		Assert.Contains("AdMob: interstitial shown", Game.Heard("click IntegrationManager ShowStaticAd Admob"));
 	}
 
