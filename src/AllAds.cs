@@ -210,8 +210,10 @@ public class AllAds : MonoBehaviour {
     
     void ShowReward(string rewardType) {
 		FreeCashPanel freeCashPanel = FindObjectOfType<FreeCashPanel>();
-		if (rewardType == "FreeCash" && freeCashPanel != null)
+		if (rewardType == "FreeCash" && freeCashPanel != null) {
 			Constants.SetTotalCash(freeCashPanel.videoReward);
+			FindObjectOfType<UIController>().UpdateTotalCashUI();
+		}
 	} 
 
     #endregion

@@ -117,6 +117,7 @@ public class FreeCashPanel : MonoBehaviour {
 			} else if (RewardType == rewards.Gold) {
                 Constants.SetTotalCash(TimerReward);
             }
+            FindObjectOfType<UIController>().UpdateTotalCashUI();
             canCollectReward = false;
             // Restarts the stored countdown at the full interval, and rewardTime is read back from
             // the same key so the two agree.

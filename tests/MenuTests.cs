@@ -70,6 +70,7 @@ public class MenuJobTests
 		Game.Launch();
 		Game.Play("open FreeCashPanel", "wait 0.1", "click FreeCashPanel CollectTimerReward");
 		Assert.Equal(100, PlayerPrefs.GetInt("TotalCash"));
+		Assert.Equal("100", Game.Label("TotalCashText"));
 		Assert.True(Game.Shown("TimerRewardPanel_No_Timer"));
 		Game.Play("wait 0.1", "click FreeCashPanel CollectTimerReward");
 		Assert.Equal(100, PlayerPrefs.GetInt("TotalCash"));
@@ -86,6 +87,7 @@ public class MenuJobTests
 		Game.Find<FreeCashPanel>().VideoType = route;
 		Game.Play("click FreeCashPanel VideoRewards", "wait 0.1");
 		Assert.Equal(100, PlayerPrefs.GetInt("TotalCash"));
+		Assert.Equal("100", Game.Label("TotalCashText"));
 	}
 
 	[Fact]
