@@ -13,6 +13,7 @@ public static class Program
 	public static void Main(string[] args)
 	{
 		PlayerPrefs.UseFile(args.Length > 0 ? args[0] : "playerprefs.txt");
+		if (args.Length > 1) AndroidNotificationManager.launchNotificationId = int.Parse(args[1]);
 		Scenes.Register();
 		Application.LoadLevel("MainMenu");
 		string line;

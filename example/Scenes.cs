@@ -142,7 +142,7 @@ public static class Scenes
 
 	static void GamePlay()
 	{
-		GameObject camera = Obj("Main Camera");
+		GameObject camera = Obj("MainCamera");
 		VehicleCamera vehicleCamera = camera.AddComponent<VehicleCamera>();
 		vehicleCamera.offset = new Vector3(0, 3, -6);
 		vehicleCamera.animateOffset = new Vector3(6, 5, -4);

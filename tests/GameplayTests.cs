@@ -37,6 +37,8 @@ public class ChoiceTests
 		Game.Play("wait 0.1", "click Options CheckBoxClicked buttons");
 		Game.StartLevel(1, 1);
 		Assert.True(Game.Shown("SteeringButtons"));
+		Game.Play("click MainCamera CarSteer -1", "wait 0.02");
+		Assert.Equal(-1f, Drive.Car().GetComponent<VehicleControl>().steer);
 
 		Game.Play("click UIManager PauseBtnClicked", "wait 0.1", "click PauseUI VehicleSettingsClicked",
 			"click ControlSettings ControlSelection tilt", "click PauseUI Resume");
@@ -211,7 +213,7 @@ public class LevelEndTests
 		Drive.StartAt(1, 1);
 		Game.Play("click UIManager PauseBtnClicked", "wait 0.1");
 		Assert.Equal(0f, Time.timeScale);
-		Assert.False(Game.Shown("Main Camera"));
+		Assert.False(Game.Shown("MainCamera"));
 		Assert.True(Game.Shown("PauseUI"));
 
 		Game.Play("click PauseUI VehicleSettingsClicked", "click PauseUI StoreBtnClicked");
@@ -220,7 +222,7 @@ public class LevelEndTests
 
 		Game.Play("click PauseUI Resume");
 		Assert.Equal(1f, Time.timeScale);
-		Assert.True(Game.Shown("Main Camera"));
+		Assert.True(Game.Shown("MainCamera"));
 		Assert.False(Game.Shown("PauseUI"));
 
 		Game.Play("enter GreenPointer", "click UIManager PauseBtnClicked", "wait 0.1", "click PauseUI Replay", "wait 0.1");
