@@ -281,7 +281,7 @@ public static class Scenes
 		GameObject final = Obj("Task_Final", root, false);
 		Trigger("FinalDestination", final, "FinalDestination", new Vector3(0, 0, 4 * depth));
 		level.TaskList = new[] { paint, wash, lifter, final };
-		level.TotalNoTask = level.TaskList.Length - 1;
+		level.TotalNoTask = level.TaskList.Length;
 		level.FinalDestinationPanel = final;
 
 		level.PaintDoorObj = Add<TweenRotation>("PaintDoor", root);

@@ -20,16 +20,16 @@ public class AllAds : MonoBehaviour {
 
     private void Start()
     {
-        instance = this;
-        StartAdmob();
-        StartHeyzApp();
-        StartAnalytics();
-        StartUnityAds();
-
-        ShowBanner();
-
         if (!ObjCreated)
         {            
+            instance = this;
+            StartAdmob();
+            StartHeyzApp();
+            StartAnalytics();
+            StartUnityAds();
+
+            ShowBanner();
+
             DontDestroyOnLoad(this.gameObject);
             ObjCreated = true;
         }

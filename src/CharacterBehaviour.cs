@@ -97,8 +97,9 @@ public class CharacterBehaviour : MonoBehaviour
         MovementOfCharacter.Add(Movement.RunCarryBox.ToString(), 0);
         MovementOfCharacter.Add(Movement.RunWithGun.ToString(), 1);
         // RunHandBack and RunNormal are absent from Movement, so they are keyed from the running
-        // enum; RunNormal has no entry and resolves to ID 0.
+        // enum; RunNormal keeps ID 0.
         MovementOfCharacter.Add(running.RunHandBack.ToString(), 2);
+        MovementOfCharacter.Add(running.RunNormal.ToString(), 0);
         MovementOfCharacter.Add(Movement.Talking_1.ToString(), 8);
         MovementOfCharacter.Add(Movement.Talking_2.ToString(), 7);
         MovementOfCharacter.Add(Movement.Walk.ToString(), 0);
@@ -128,13 +129,10 @@ public class CharacterBehaviour : MonoBehaviour
         {
             Anim = GetComponent<Animator>();
             setupIDS();
+            _BeEasy();
         }
         else
             Debug.LogError("Animation Not Found! ~AldeVia");
-
-        // This runs even when no Animator was found, and in that case resetAll fails on the null
-        // Anim.
-        _BeEasy();
     }
     
     
@@ -359,11 +357,12 @@ public class CharacterBehaviour : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns to the calm state set by Initial_Activity; the discussion variants take no action
-    /// beyond the reset.
+    /// Stops any alert sequence and returns to the calm state set by Initial_Activity; the
+    /// discussion variants take no action beyond that.
     /// </summary>
     public void _BeEasy()
     {
+        StopAllCoroutines();
         resetAll();
         Alert = false;
         switch (Initial_Activity)

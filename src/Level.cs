@@ -18,9 +18,7 @@ public class Level : MonoBehaviour {
 	/// </summary>
 	public void AssignNextTask (){
 		localActiveTaskNo++;
-		// Allows indices up to TotalNoTask inclusive, so TaskList needs TotalNoTask + 1 entries or
-		// this call will throw.
-		if (localActiveTaskNo <= TotalNoTask) {
+		if (localActiveTaskNo < TotalNoTask) {
 			DisableAllTask ();
 			// Activate required next task
 			TaskList [localActiveTaskNo].SetActive (true);

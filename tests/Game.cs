@@ -25,11 +25,14 @@ public static class Game
 
 	/// <summary>
 	/// A later launch, after LoadXML stored the ads configuration: a new IntegrationManager reads the
-	/// ad ids, and AllAds starts AdMob, Heyzap and Unity Ads with them.
+	/// ad ids, and a new AllAds (its static state cleared, as in a new process) starts AdMob, Heyzap
+	/// and Unity Ads with them.
 	/// </summary>
 	public static void LaunchWithAds(Action prefs = null)
 	{
 		if (IntegrationManager.Instance != null) UnityEngine.Object.Destroy(IntegrationManager.Instance.gameObject);
+		if (AllAds.instance != null) UnityEngine.Object.Destroy(AllAds.instance.gameObject);
+		typeof(AllAds).GetField("ObjCreated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
 		Launch(() =>
 		{
 			PlayerPrefs.SetString("AdmobBannerID", "banner-id");

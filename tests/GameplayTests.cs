@@ -94,6 +94,10 @@ public class ServiceTests
 		Assert.True(Game.Shown("WashingPanel"));
 		Game.Play("wait 5.5", "enter YellowRing_Lifter");
 		Assert.Same(Drive.Current().tweenLifter.transform, Drive.Car().transform.parent);
+
+		// The last task stays active, even when one more task is asked for.
+		Game.Play("wait 5.5", "click Level_1 AssignNextTask");
+		Assert.True(Drive.Current().TaskList[3].activeSelf);
 	}
 
 	[Fact]
@@ -297,6 +301,7 @@ public class PedestrianTests
 	{
 		Drive.StartAt(1, 1);
 		Game.Find<CharacterBehaviour>().OnAlert_Activity = CharacterBehaviour.OnAlertActivity.Alert_Run_Hide_Run;
+		Game.Find<CharacterBehaviour>().Run = CharacterBehaviour.running.RunNormal;
 		Animator anim = Drive.Pedestrian();
 		Game.Play("key A", "wait 0.02");
 		Assert.True(anim.GetBool("CanStand"));

@@ -128,6 +128,13 @@ public class MenuJobTests
 		Assert.Contains("Heyzap: started with id heyzap-id", output);
 		Assert.Contains("Unity Ads: initialized with id unity-id (test mode)", output);
 		Assert.Contains("AdMob: interstitial shown", Game.Heard("click IntegrationManager ShowStaticAd Admob"));
+
+		// Back in the menu, the scene's second AllAds leaves the ads to the kept one.
+		Game.StartLevel(1, 1);
+		output = Game.Heard("click UIManager PauseBtnClicked", "click PauseUI Home", "wait 0.1");
+		Assert.DoesNotContain("AdMob: banner shown", output);
+		Assert.DoesNotContain("Heyzap: started", output);
+		Assert.Same(Game.Find<AllAds>(), AllAds.instance);
 	}
 
 	[Fact]
