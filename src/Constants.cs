@@ -61,8 +61,8 @@ public static class Constants {
 	/// Adds to the stored score, same pattern as SetTotalCash.
 	/// </summary>
 	public static void SetTotalScore(int newVal){
-		int prevCash = GetTotalScore ();
-		int totalScore = prevCash + newVal;
+		int prevScore = GetTotalScore ();
+		int totalScore = prevScore + newVal;
 		PlayerPrefs.SetInt ("TotalScore", totalScore);
 	}
 

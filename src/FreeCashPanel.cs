@@ -154,9 +154,9 @@ public class FreeCashPanel : MonoBehaviour {
             currentDate = System.DateTime.Now;
             // LastGameTime holds DateTime.ToBinary as a decimal string, written below on first
             // launch and in ClosePanel.
-            long temp1 = Convert.ToInt64(PlayerPrefs.GetString("LastGameTime"));
-            DateTime oldDate1 = DateTime.FromBinary(temp1);
-            Difference = currentDate.Subtract(oldDate1);
+            long lastGameTimeBinary = Convert.ToInt64(PlayerPrefs.GetString("LastGameTime"));
+            DateTime lastGameTime = DateTime.FromBinary(lastGameTimeBinary);
+            Difference = currentDate.Subtract(lastGameTime);
             // Remaining time is the saved countdown minus the wall-clock seconds since the last
             // save; 1800 saved with 600 elapsed leaves 1200.
             rewardTime = PlayerPrefs.GetFloat("RewardTimer") - Convert.ToSingle(Difference.TotalSeconds);

@@ -50,8 +50,8 @@ public class NotificationManager : MonoBehaviour
 
 			// Start writes NowDate before subscribing this handler, so the key exists even on
 			// first launch.
-			long number = System.Convert.ToInt64(PlayerPrefs.GetString("NowDate"));
-			DateTime oldDate = DateTime.FromBinary(number);
+			long nowDateBinary = System.Convert.ToInt64(PlayerPrefs.GetString("NowDate"));
+			DateTime oldDate = DateTime.FromBinary(nowDateBinary);
 			print("oldDate: " + oldDate);
 			Difference = currentDate.Subtract(oldDate);
 			if (Difference.TotalSeconds > 600 && PlayerPrefs.GetFloat("Energy") < 10)
