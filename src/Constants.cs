@@ -30,8 +30,7 @@ public static class Constants {
 	}
 
 	public static int GetTotalCash(){
-		int totalCash = PlayerPrefs.GetInt ("TotalCash", 0);
-		return totalCash;
+		return PlayerPrefs.GetInt ("TotalCash", 0);
 	}
 
 	/// <summary>
@@ -53,8 +52,7 @@ public static class Constants {
 	}
 
 	public static int GetTotalScore(){
-		int totalScore = PlayerPrefs.GetInt ("TotalScore", 0);
-		return totalScore;
+		return PlayerPrefs.GetInt ("TotalScore", 0);
 	}
 
 	/// <summary>
@@ -67,8 +65,7 @@ public static class Constants {
 	}
 
 	public static string GetVehicleControl(){
-		string vehicleControl = PlayerPrefs.GetString ("VehicleControl", "tilt");
-		return vehicleControl;
+		return PlayerPrefs.GetString ("VehicleControl", "tilt");
 	}
 
 	public static void SetVehicleControl(string newVal){
