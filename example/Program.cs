@@ -25,7 +25,7 @@ public static class Program
 		}
 	}
 
-	/// <summary>Plays one command, as the table in DESIGN.md section 5 gives it.</summary>
+	/// <summary>Plays one command, as the README's table gives it.</summary>
 	public static void Execute(string line)
 	{
 		string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
